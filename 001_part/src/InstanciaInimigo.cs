@@ -1,0 +1,27 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Switches on enemies that already sit in the scene when a collider with the matching tag enters;
+/// nothing is instantiated.
+/// </summary>
+[Serializable()]
+public class InstanciaInimigo : MonoBehaviour
+{
+    public GameObject[] inimigosParaInstanciar;
+    public String tagParaTrigger;
+    public virtual  void  OnTriggerEnter ( Collider other  )
+    {
+        if ( (((UnityEngine.Component) other).gameObject.tag == tagParaTrigger ))
+        {
+            ((Component) ((Component) this).transform.FindChild( "Trigger" ) ).active = false;
+            // Each listed object must be assigned, or the loop throws partway through.
+            for ( int a = 0; a < inimigosParaInstanciar.Length; a ++ )
+            {
+                GameObject item = inimigosParaInstanciar[a];
+                item.active = true;
+            }
+        }
+    }
+    
+}
