@@ -511,15 +511,14 @@ public class StoreManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// The market price string is read, but an empty string is always returned, so every localized
-    /// price label shows blank.
+    /// The market price string of the product, as the app store gives it.
     /// </summary>
     public string GetLocalizedPrice (string item_id) {
         PurchasableVirtualItem pvi = StoreInfo.GetPurchasableItemWithProductId(item_id);
         PurchaseWithMarket market = (PurchaseWithMarket) pvi.PurchaseType;
         MarketItem mItem = market.MarketItem;
         string mPriceAndCur = mItem.MarketPriceAndCurrency;
-        return string.Empty;
+        return mPriceAndCur;
     }
 
 	/// <summary>
@@ -573,7 +572,7 @@ public class StoreManager : MonoBehaviour {
     }
     public void FecharFeedBackEnergia()
     {
-
+        feedBackSemEnergia.SetActive(false);
     }
     public void DesativarObjeto(GameObject objeto)
     {
