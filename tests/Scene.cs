@@ -74,9 +74,10 @@ public abstract class Scene
 	}
 
 	/// <summary>OnTriggerEnter as Unity delivers it, from a collider with that tag.</summary>
-	protected static Collider Hit(Component target, string tag)
+	protected static Collider Hit(Component target, string tag, Transform parent = null)
 	{
 		var other = new GameObject(tag) { tag = tag }.AddComponent<Collider>();
+		other.transform.parent = parent;
 		target.SendMessage("OnTriggerEnter", other);
 		return other;
 	}
