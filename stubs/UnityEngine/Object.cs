@@ -48,7 +48,7 @@ namespace UnityEngine
 			go.self = false;
 			map[src] = go;
 			foreach (Component c in src.components)
-				map[c] = c is Transform && c.GetType() == typeof(Transform) ? go.transform : go.AddComponent(c.GetType());
+				map[c] = c.GetType() == typeof(Transform) ? go.transform : go.AddComponent(c.GetType());
 			go.transform.parent = parent;
 			foreach (Transform child in src.transform.children)
 				Clone(child.gameObject, go.transform, map);

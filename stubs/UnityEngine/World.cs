@@ -120,11 +120,11 @@ namespace UnityEngine
 				return co;
 			}
 			coroutines.Add(co);
-			Step(co);
+			Resume(co);
 			return co;
 		}
 
-		static void Step(Coroutine co)
+		static void Resume(Coroutine co)
 		{
 			try
 			{
@@ -202,7 +202,7 @@ namespace UnityEngine
 			RunStarts();
 			CallAll("Update");
 			foreach (Coroutine co in coroutines.ToArray())
-				if (!co.done && frame >= co.frame && now + Eps >= co.at) Step(co);
+				if (!co.done && frame >= co.frame && now + Eps >= co.at) Resume(co);
 			coroutines.RemoveAll(co => co.done);
 			foreach (Invocation inv in invokes.ToArray())
 				while (!inv.owner.destroyed && invokes.Contains(inv) && now + Eps >= inv.next)
