@@ -40,7 +40,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (GameObject go in World.objects.ToArray()) World.Kill(go);
-			World.objects.Clear(); World.destroyQueue.Clear(); World.scenes.Clear(); World.sceneNames.Clear();
+			World.destroyQueue.Clear(); World.scenes.Clear(); World.sceneNames.Clear();
 			World.now = World.fixedNow = 0; World.frame = 0; World.levelToLoad = null;
 			Time.timeScale = 1; Time.deltaTime = 0;
 			Application.loadedLevelName = "";
