@@ -113,7 +113,6 @@ public class MissionTests : Scene
 		var gun = Make<GunJS>();
 		gun.bulletCount = gun.bulletCapacity = 2;
 		gun.cameraPrincipal.transform.position = new Vector3(5, 1, 0);
-		PlayerPrefs.SetString("reload", "false");
 		Run(0.5f);
 		Assert.Equal("pistola", PlayerPrefs.GetString("arma"));
 		gun.SetTriggerState(true);

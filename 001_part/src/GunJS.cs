@@ -214,7 +214,7 @@ public class GunJS : MonoBehaviour
 	public virtual IEnumerator recarregarAutomatico ()
 	{
 		yield return new WaitForSeconds(1);
-		if (PlayerPrefs.GetString("reload") == "false")
+		if (PlayerPrefs.GetString("reload", "false") == "false")
 			StartCoroutine_Auto(reloadCamera());
 	}
 	
