@@ -20,11 +20,11 @@ static class Program
 		Host.Run(3);
 
 		int lit = 0;
-		for (int i = 0; i < menu.barraEnergia.childCount; i++)
+		for (int i = 0; i < menu.barraEnergia.GetChildCount(); i++)
 			if (menu.barraEnergia.GetChild(i).gameObject.activeSelf) lit++;
 		Console.WriteLine("scene: " + Application.loadedLevelName);
 		Console.WriteLine("coins: " + menu.contagemMoedas.text);
-		Console.WriteLine("energy bars lit: " + lit + " of " + menu.barraEnergia.childCount);
+		Console.WriteLine("energy bars lit: " + lit + " of " + menu.barraEnergia.GetChildCount());
 		Console.WriteLine("language: " + localization.CurrentLanguage);
 	}
 
