@@ -163,6 +163,9 @@ public class MissionTests : Scene
 		gun.FireBullet();
 		Assert.Contains(gun.emptySound, Played(gun));
 		Assert.True(On(gun.cameraReload));
+		gun.SetTriggerState(true);
+		Run(2);
+		Assert.Equal(2, Played(gun).Count(c => c == gun.reloadSound));
 	}
 
 	[Fact]
@@ -247,6 +250,12 @@ public class MissionTests : Scene
 		Run(0.2f / 0.3f);
 		Assert.False(bullet);
 		Assert.Equal(2, manager.numeroInimigos);
+		Assert.Equal(1, Time.timeScale);
+		var floor = Bullet<bala>();
+		Run(Host.FrameTime);
+		Hit(floor, "chao");
+		Run(Host.FrameTime);
+		Assert.False(floor);
 		Assert.Equal(1, Time.timeScale);
 	}
 
@@ -549,7 +558,7 @@ public class MissionTests : Scene
 		Run(1.01f);
 		PlayerPrefs.SetString("missaoCumprida", "false");
 		Run(2);
-		Assert.Equal("-2", bonus.tempoHUD.text);
+		Assert.Equal("0", bonus.tempoHUD.text);
 		Assert.Empty(Played(bonus));
 		var river = Make<tempoSoldadosRio>();
 		river.tempoLimite = 1;

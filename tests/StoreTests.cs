@@ -104,6 +104,21 @@ public class StoreTests : Scene
 	}
 
 	[Fact]
+	public void AfterASceneReloadOnlyTheNewStoreManagerGrantsTheMasterPack()
+	{
+		Host.Scene("menu", () => Store());
+		Store();
+		Run(Host.FrameTime);
+		Application.LoadLevel("menu");
+		Run(2 * Host.FrameTime);
+		StoreManager store = GameObject.Find("/IAP/SniperHero/StoreManager").GetComponent<StoreManager>();
+		MarketBilling.paid = true;
+		store.BuyMasterPack();
+		Assert.Equal(100000, store.GetTotalCois());
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
 	public void J21_PriceLabelsShowTheCatalogueAndMarketPrices()
 	{
 		StoreManager store = Store();

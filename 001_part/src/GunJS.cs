@@ -59,6 +59,8 @@ public class GunJS : MonoBehaviour
 		// The active weapon is kept in PlayerPrefs under "arma", and every branch compares against
 		// "pistola", "shootgun" or "mp5".
 		PlayerPrefs.SetString("arma", "pistola");
+		// No reload runs yet, even if the last session ended in one.
+		PlayerPrefs.SetString("reload", "false");
 		isFiring = false;
 		(muzzleF.transform.renderer as Renderer).enabled = false;
 	}
@@ -121,6 +123,7 @@ public class GunJS : MonoBehaviour
 	
 	public virtual IEnumerator reloadCamera ()
 	{
+		PlayerPrefs.SetString("reload", "true");
 		controles.gameObject.SetActive(false);
 		audio.loop = false;
 		audio.PlayOneShot(reloadSound);
@@ -201,8 +204,9 @@ public class GunJS : MonoBehaviour
 		}
 		else
 		{
-			// Firing while empty starts the camera reload for any weapon.
-			StartCoroutine_Auto(reloadCamera());
+			// Firing while empty starts the camera reload for any weapon, unless one is running.
+			if (PlayerPrefs.GetString("reload", "false") == "false")
+				StartCoroutine_Auto(reloadCamera());
 			if ((audio != null) && (emptySound != null))
 			{
 				audio.loop = false;

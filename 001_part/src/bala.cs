@@ -20,8 +20,8 @@ public class bala : MonoBehaviour {
 	{
 		StartCoroutine (destruir());
 		this.audio.PlayOneShot(somBala);
-		// Slows the whole game while the bullet flies; the wall, head and timeout paths set the
-		// scale back to 1.
+		// Slows the whole game while the bullet flies; the wall, floor, head and timeout paths set
+		// the scale back to 1.
 		Time.timeScale = 0.3f;
 	}
 	
@@ -51,7 +51,10 @@ public class bala : MonoBehaviour {
 		}
 
 		if (other.tag == "chao")
+		{
+			Time.timeScale = 1;
 			Destroy (this.gameObject);
+		}
 
 		
 		if (other.tag == "cabeca" || other.tag == "boss")

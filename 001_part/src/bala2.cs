@@ -23,7 +23,8 @@ public class bala2 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Unity allows this trigger handler to be a coroutine, so it can wait.
+	/// Unity allows this trigger handler to be a coroutine. The blood is removed by a timed Destroy,
+	/// since a coroutine stops with the destroyed bullet.
 	/// </summary>
 	public virtual  IEnumerator OnTriggerEnter( Collider other  ){
 		
@@ -41,9 +42,9 @@ public class bala2 : MonoBehaviour {
 		if (other.tag == "cabeca")
 		{
 			GameObject cabecaSangue = (GameObject)Instantiate (sangue, posicaoColider.transform.position, posicaoColider.transform.rotation);
+			Destroy (cabecaSangue, 0.5f);
 			Destroy (this.gameObject);
-			yield return new WaitForSeconds (0.5f);
-			Destroy (cabecaSangue);
+			yield break;
 			
 		}
 		

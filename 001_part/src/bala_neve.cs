@@ -18,8 +18,8 @@ public class bala_neve : MonoBehaviour
     {
         StartCoroutine(destruir());
         audio.PlayOneShot(somBala);
-        // Time runs at 0.9 while the bullet flies. The wall hit, head hit and timeout paths
-        // restore it to 1.
+        // Time runs at 0.9 while the bullet flies. The wall hit, floor hit, head hit and timeout
+        // paths restore it to 1.
         Time.timeScale = 0.9f;
     }
     public virtual void FixedUpdate()
@@ -41,6 +41,7 @@ public class bala_neve : MonoBehaviour
         }
         if (other.tag == "chao")
         {
+            Time.timeScale = 1;
             Destroy(gameObject);
         }
         if (other.tag == "cabeca" || other.tag == "boss")

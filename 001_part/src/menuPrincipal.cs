@@ -65,6 +65,9 @@ public class menuPrincipal : MonoBehaviour
 			// Grants 100 coins, twice the 50 that menuArma grants.
 			storeManager.SendMessage("GiveCoins", 100, SendMessageOptions.DontRequireReceiver);
 		}
+		else{
+			feedBackSemVideo.SetActive(true);
+		}
 	}
 
 	public virtual void  freeCoins (){

@@ -30,8 +30,9 @@ public class missãofalhadatempo2 : MonoBehaviour
 	public virtual void  tirarTempo (){
 		tempoLimite--;
 		tempoText.text = tempoLimite.ToString();
-		// Fails only at exactly 0 and only while "missaoCumprida" is "false". Later negative
-		// counts never match again.
+		// The countdown stops at 0, and fails there only while "missaoCumprida" is "false".
+		if(tempoLimite == 0)
+			CancelInvoke("tirarTempo");
 		if(tempoLimite == 0 && PlayerPrefs.GetString("missaoCumprida") == "false"){
 			audio.PlayOneShot(gameOver);
 			controles.gameObject.SetActive(false);

@@ -7,10 +7,11 @@ using UnityEngine;
 public class morteNaoInimigo : MonoBehaviour
 {
 	public string nomeAnimacaoMorteNaoInimigo;
+	private bool morreu;
 
 	public LevelManager levelManager;
 	/// <summary>
-	/// A hit with either bullet tag ends the mission.
+	/// A hit with either bullet tag ends the mission; later hits change nothing.
 	/// </summary>
 	public virtual void  OnTriggerEnter ( Collider other  ){
 		if(other.tag == "balaPlayer"){
@@ -22,6 +23,8 @@ public class morteNaoInimigo : MonoBehaviour
 	}
 	
 	public virtual IEnumerator  fimGame (){
+		if (morreu) yield break;
+		morreu = true;
 		gameObject.SendMessage("ChangeActiveStateByName", "Idle", SendMessageOptions.DontRequireReceiver);
 		gameObject.animation.Play(nomeAnimacaoMorteNaoInimigo);
 

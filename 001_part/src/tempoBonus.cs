@@ -28,6 +28,9 @@ public class tempoBonus : MonoBehaviour
 	{
 		tempoLimite--;
 		tempoHUD.text = tempoLimite.ToString ();
+		// The countdown stops at zero, whether or not the mission is done.
+		if (tempoLimite == 0)
+			CancelInvoke ("tirarTempo");
 		// Fails only on the tick that reaches exactly zero, and only if the mission is not yet
 		// done.
 		if (tempoLimite == 0 && PlayerPrefs.GetString ("missaoCumprida") == "false") 

@@ -23,8 +23,10 @@ public class tempoSoldadosRio : MonoBehaviour
 	public virtual  void tirarTempo()
 	{
 		tempoLimite--;
-		// Fails once, on the tick that hits exactly zero, and only while the mission flag reads
-		// "false".
+		// Stops on the tick that hits exactly zero, and fails there only while the mission flag
+		// reads "false".
+		if (tempoLimite == 0)
+			CancelInvoke ("tirarTempo");
 		if (tempoLimite == 0 && PlayerPrefs.GetString ("missaoCumprida") == "false") 
 		{
 			this.audio.PlayOneShot(gameOver);

@@ -130,6 +130,15 @@ public class StoreManager : MonoBehaviour {
         audioCoins = Resources.Load<AudioClip>("place_coin_in_pay_phone");
 	}
 
+	// A destroyed store manager, as after a scene reload, no longer handles store events.
+	void OnDestroy () {
+	    StoreEvents.OnItemPurchased -= onItemPurchased;
+        StoreEvents.OnMarketPurchase -= onMarketPurchase;
+        StoreEvents.OnMarketPurchaseCancelled -= onPurchaseCancelled;
+        StoreEvents.OnCurrencyBalanceChanged -= onCurrencyBalanceChanged;
+        StoreEvents.OnGoodBalanceChanged -= onGoodBalanceChanged;
+	}
+
     /// <summary>
     /// Runs on every good balance change, so the upgrade, energy, bullet and ad-removal branches
     /// are independent checks and more than one may fire.
@@ -199,10 +208,14 @@ public class StoreManager : MonoBehaviour {
     }
     private void FecharPaineisDeCompra ()
     {
-        // Either panel may be absent from the scene; the lookup failure is swallowed so the
-        // purchase flow goes on.
+        // Either panel may be absent from the scene; each lookup failure is swallowed on its own,
+        // so the other panel still closes and the purchase flow goes on.
         try {
             GameObject.Find ("Canvas").transform.FindChild ("semEnergiaFeedBack").gameObject.SetActive (false);
+        }
+        catch (Exception error) {
+        }
+        try {
             GameObject.Find ("Canvas").transform.FindChild ("PainelPacoteMaster").gameObject.SetActive (false);
         }
         catch (Exception error) {
@@ -484,9 +497,9 @@ public class StoreManager : MonoBehaviour {
             textoPrecoEnergiaInfinita.text = GetLocalizedPrice ("infinite.energy");
         }
         catch (Exception error) {
-            // If the failure came from finding the label, this line throws again, because the
-            // label is still null.
-            textoPrecoEnergiaInfinita.text = string.Empty;
+            // If the failure came from finding the label, there is no label to blank.
+            if (textoPrecoEnergiaInfinita != null)
+                textoPrecoEnergiaInfinita.text = string.Empty;
         }
     }
     public void UpdateMasterPackPrice() {

@@ -91,6 +91,7 @@ namespace UnityEngine
 		{
 			World.invokes.Add(new Invocation { owner = this, method = methodName, next = World.now + time, rate = repeatRate });
 		}
+		public void CancelInvoke(string methodName) { World.invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 

@@ -153,16 +153,24 @@ namespace UnityEngine
 			{
 				foreach (Transform t in go.transform.children.ToArray()) Kill(t.gameObject);
 				go.transform.parent = null;
-				foreach (Component c in go.components) c.destroyed = true;
+				foreach (Component c in go.components) Destroyed(c);
 				go.destroyed = true;
 				objects.Remove(go);
 			}
 			else
 			{
-				o.destroyed = true;
+				Destroyed((Component)o);
 				((Component)o).gameObject.components.Remove((Component)o);
 			}
 			Prune();
+		}
+
+		/// <summary>Marks a component destroyed, after OnDestroy for a script that has awoken.</summary>
+		static void Destroyed(Component c)
+		{
+			var mb = c as MonoBehaviour;
+			if (mb != null && mb.awoken && !mb.destroyed) Call(mb, "OnDestroy", null);
+			c.destroyed = true;
 		}
 
 		static void CallAll(string name)
