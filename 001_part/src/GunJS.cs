@@ -1,8 +1,6 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine.UI;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 [Serializable]
 [AddComponentMenu("ControlFreak-Demos-JS/GunJS")]
@@ -51,7 +49,7 @@ public class GunJS : MonoBehaviour
 	{
 		bulletCapacity = bullets;
 		bulletCount = bullets;
-		bulletText.text = RuntimeServices.op_Addition("x", bulletCount.ToString());
+		bulletText.text = "x" + bulletCount.ToString();
 	}
 	
 	public virtual void Start ()
@@ -62,7 +60,7 @@ public class GunJS : MonoBehaviour
 		// No reload runs yet, even if the last session ended in one.
 		PlayerPrefs.SetString("reload", "false");
 		isFiring = false;
-		(muzzleF.transform.renderer as Renderer).enabled = false;
+		muzzleF.transform.renderer.enabled = false;
 	}
 	
 	/// <summary>
@@ -143,13 +141,12 @@ public class GunJS : MonoBehaviour
 		maoArma.gameObject.SetActive(false);
 		StartCoroutine_Auto(permitirAtirar());
 		bulletCount = bulletCapacity;
-		bulletText.text = RuntimeServices.op_Addition("x ", bulletCount.ToString());
+		bulletText.text = "x " + bulletCount.ToString();
 		controles.gameObject.SetActive(true);
 	}
 	
 	public virtual void FireBullet ()
 	{
-		bool t = true;
 		// Rate limit: at 0.175 s, at most about 5.7 shots per second.
 		if (Time.time - lastShotTime < shotInterval)
 			return ;
@@ -159,8 +156,8 @@ public class GunJS : MonoBehaviour
 		{
 			if (!unlimitedAmmo)
 				--bulletCount;
-			bulletText.text = RuntimeServices.op_Addition("x ", bulletCount.ToString());
-			if ((projectileOrigin != null) && (podeAtirar == t))
+			bulletText.text = "x " + bulletCount.ToString();
+			if ((projectileOrigin != null) && podeAtirar)
 			{
 				if (PlayerPrefs.GetString("arma") == "pistola")
 				{
@@ -175,13 +172,13 @@ public class GunJS : MonoBehaviour
 					// This interval stays in effect after switching weapon until another branch
 					// sets its own; the pistol never sets one.
 					shotInterval = 0.35f;
-					GameObject bullet_obj = UnityEngine.Object.Instantiate(shootgunBullet, posicaoBala.transform.position, posicaoBala.transform.rotation) as GameObject;
+					Instantiate(shootgunBullet, posicaoBala.transform.position, posicaoBala.transform.rotation);
 				}
 				if (PlayerPrefs.GetString("arma") == "mp5")
 				{
 					shotInterval = 0.1f;
 					StartCoroutine_Auto(muzzleMP5());
-					GameObject bullet_obj = UnityEngine.Object.Instantiate(bulletPref, posicaoBala.transform.position, posicaoBala.transform.rotation) as GameObject;
+					Instantiate(bulletPref, posicaoBala.transform.position, posicaoBala.transform.rotation);
 				}
 				// All three sound branches need shotSound assigned, even those that play other
 				// clips.
@@ -224,23 +221,23 @@ public class GunJS : MonoBehaviour
 	
 	public virtual IEnumerator muzzle ()
 	{
-		(muzzleF.transform.renderer as Renderer).enabled = true;
+		muzzleF.transform.renderer.enabled = true;
 		yield return new WaitForSeconds(0.08f);
-		(muzzleF.transform.renderer as Renderer).enabled = false;
+		muzzleF.transform.renderer.enabled = false;
 	}
 	
 	public virtual IEnumerator muzzleShootgun ()
 	{
-		(muzzleS.transform.renderer as Renderer).enabled = true;
+		muzzleS.transform.renderer.enabled = true;
 		yield return new WaitForSeconds(0.08f);
-		(muzzleS.transform.renderer as Renderer).enabled = false;
+		muzzleS.transform.renderer.enabled = false;
 	}
 	
 	public virtual IEnumerator muzzleMP5 ()
 	{
-		(muzzleP.transform.renderer as Renderer).enabled = true;
+		muzzleP.transform.renderer.enabled = true;
 		yield return new WaitForSeconds(0.08f);
-		(muzzleP.transform.renderer as Renderer).enabled = false;
+		muzzleP.transform.renderer.enabled = false;
 	}
 	
 	public virtual IEnumerator permitirAtirar ()
