@@ -16,7 +16,7 @@ public class CharacterMotorSliding
         enabled = true;
         slidingSpeed = 15;
         sidewaysControl = 1f;
-        speedControl = ((float)0.4);
+        speedControl = 0.4f;
     }
     
 }

@@ -12,14 +12,13 @@ public class InstanciaInimigo : MonoBehaviour
     public String tagParaTrigger;
     public virtual  void  OnTriggerEnter ( Collider other  )
     {
-        if ( (((UnityEngine.Component) other).gameObject.tag == tagParaTrigger ))
+        if ( other.gameObject.tag == tagParaTrigger )
         {
-            ((Component) ((Component) this).transform.FindChild( "Trigger" ) ).active = false;
+            transform.FindChild( "Trigger" ).active = false;
             // Each listed object must be assigned, or the loop throws partway through.
             for ( int a = 0; a < inimigosParaInstanciar.Length; a ++ )
             {
-                GameObject item = inimigosParaInstanciar[a];
-                item.active = true;
+                inimigosParaInstanciar[a].active = true;
             }
         }
     }

@@ -28,27 +28,19 @@ public class LevelManager : MonoBehaviour
     /// </summary>
     public virtual  IEnumerator InstanciarBombasWait (  )
     {
-        int a = 0;
-        GameObject[] items = bombas;
-        int count = items.Length;
-        while ( a < count )
+        foreach ( GameObject bomba in bombas )
         {
-            yield return new WaitForSeconds(((float) segundosInstBombas));
-            items[a].SetActive( true );
-            a ++;
+            yield return new WaitForSeconds(segundosInstBombas);
+            bomba.SetActive( true );
         }
     }
     
     public virtual  IEnumerator InstanciarOndasWait (  )
     {
-        int a = 0;
-        GameObject[] items = ondasDeInimigos;
-        int count = items.Length;
-        while ( a < count )
+        foreach ( GameObject onda in ondasDeInimigos )
         {
-            yield return new WaitForSeconds(((float) segundosInstOnda));
-            items[a].SetActive( true );
-            a ++;
+            yield return new WaitForSeconds(segundosInstOnda);
+            onda.SetActive( true );
         }
     }
     
@@ -59,7 +51,7 @@ public class LevelManager : MonoBehaviour
     public virtual  IEnumerator MissaoFracassada (  )
     {
         controles.gameObject.SetActive( false );
-        yield return new WaitForSeconds(((float)1));
+        yield return new WaitForSeconds(1);
         audio.PlayOneShot( gameOver );
         menufalha.gameObject.SetActive( true );
     }

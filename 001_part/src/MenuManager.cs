@@ -25,54 +25,38 @@ public class MenuManager : MonoBehaviour
         // is skipped and keeps its button state.
         for ( int a = 2; a <= 12; a++ )
         {
-            bool condition0 = false;
-            if ( a != 7 )
+            // A stored value of 1 marks a stage as unlocked. This loop only unlocks and never
+            // locks a button again.
+            if ( a != 7 && PlayerPrefs.GetInt( "Fase" + a.ToString(), 0 ) == 1 )
             {
-                // A stored value of 1 marks a stage as unlocked. This loop only unlocks and never
-                // locks a button again.
-                if ( ((int) PlayerPrefs.GetInt( "Fase" + a.ToString(), ((int)0) )) == 1  )
-                {
-                    condition0 = true;
-                }
-            }
-            if ( condition0 )
-            {
-                ((Component) transformButtonsLocked[(a - 1)]).active = false;
-                ((Component) transformButtonsUnlocked[(a - 1)]).active = true;
+                transformButtonsLocked[a - 1].active = false;
+                transformButtonsUnlocked[a - 1].active = true;
             }
         }
     }
     
     public virtual  void  ClickMission ( int mission  )
     {
-        AudioSource audio = null;
-        audio = (AudioSource) ((Component) this).GetComponent( typeof(AudioSource) );
         audio.PlayOneShot( clickMissionSound );
         StartCoroutine(WaitAndLoadLevel(mission));
     }
     
     public virtual  void  ClickPlay (  )
     {
-        AudioSource audio = null;
-        audio = (AudioSource) ((Component) this).GetComponent( typeof(AudioSource) );
         audio.PlayOneShot( soundPlay );
         crossPromotion.active = false;
-        ((Component) homeGroup).active = false;
-        ((Component) fasesGroup).active = true;
+        homeGroup.active = false;
+        fasesGroup.active = true;
         CheckLevels();
     }
     
     public virtual  void  ClickLockedLevel (  )
     {
-        AudioSource audio = null;
-        audio = (AudioSource) ((Component) this).GetComponent( typeof(AudioSource) );
         audio.PlayOneShot( lockedLevel );
     }
     
     public virtual  void  ClickRate (  )
     {
-        AudioSource audio = null;
-        audio = (AudioSource) ((Component) this).GetComponent( typeof(AudioSource) );
         audio.PlayOneShot( soundPlay );
         WaitAndRate();
     }
@@ -86,8 +70,8 @@ public class MenuManager : MonoBehaviour
     {
         // Saved before loading so the next scene can read which mission was chosen.
         PlayerPrefs.SetInt( "objetivo", mission);
-        ((Component) loadingImage).active = true;
-        yield return new WaitForSeconds(((float)1));
+        loadingImage.active = true;
+        yield return new WaitForSeconds(1);
         Application.LoadLevel( GetLevelByMission(mission) );
     }
     

@@ -10,10 +10,9 @@ public class PlaySoundOnTrigger : MonoBehaviour
     public AudioClip saveTheHostageSound;
     public virtual  IEnumerator Start (  )
     {
-        AudioSource audioSource = null;
         // Needs at least two AudioSource components: index 0 plays the voice lines and index 1
         // starts after 2 s.
-        audioSource = (AudioSource) GetComponents( typeof(AudioSource) )[0];
+        AudioSource audioSource = (AudioSource) GetComponents( typeof(AudioSource) )[0];
         // With no saved mission this returns 0, which gives the "let's go" line.
         int mission = PlayerPrefs.GetInt( "objetivo");
         if ( mission == 1 || mission == 2 || mission == 3 || mission == 7 || mission == 8 || mission == 9 )
@@ -24,8 +23,8 @@ public class PlaySoundOnTrigger : MonoBehaviour
         {
             audioSource.PlayOneShot( letsGoSound );
         }
-        InvokeRepeating( "PlayRandomSound", ((float)5), ((float)5));
-        yield return new WaitForSeconds(((float)2));
+        InvokeRepeating( "PlayRandomSound", 5, 5);
+        yield return new WaitForSeconds(2);
         audioSource = (AudioSource) GetComponents( typeof(AudioSource) )[1];
         audioSource.Play();
     }
@@ -37,8 +36,7 @@ public class PlaySoundOnTrigger : MonoBehaviour
         int r = UnityEngine.Random.Range( 1, 3);
         if ( r == 1 )
         {
-            AudioSource audioSource = null;
-            audioSource = (AudioSource) ((Component) this).GetComponent( typeof(AudioSource) );
+            AudioSource audioSource = (AudioSource) GetComponent( typeof(AudioSource) );
             int sound = UnityEngine.Random.Range( 1, sounds.Length);
             audioSource.PlayOneShot( sounds[sound] );
         }

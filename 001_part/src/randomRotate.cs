@@ -16,7 +16,7 @@ public class randomRotate : MonoBehaviour
         randomRot();
         // The direct call above sets a target on the first frame, so Update never lerps toward the
         // default identity rotation.
-        InvokeRepeating( "randomRot", ((float)0), rotateEverySecond);
+        InvokeRepeating( "randomRot", 0, rotateEverySecond);
     }
     
     /// <summary>
@@ -25,7 +25,7 @@ public class randomRotate : MonoBehaviour
     /// </summary>
     public virtual void  Update (  )
     {
-        ((Component) this).transform.rotation = Quaternion.Lerp(((Component) this).transform.rotation, rotTarget, ( Time.time *  Time.deltaTime ));
+        transform.rotation = Quaternion.Lerp(transform.rotation, rotTarget, ( Time.time *  Time.deltaTime ));
     }
     
     public virtual  void  randomRot (  )
