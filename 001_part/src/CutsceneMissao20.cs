@@ -12,13 +12,13 @@ public class CutsceneMissao20 : MonoBehaviour
 	
 	public virtual void Start ()
 	{		
-		StartCoroutine_Auto(Custscene());
+		StartCoroutine_Auto(Cutscene());
 	}
 	
 	/// <summary>
 	/// texts needs at least 7 entries: captions 0 to 4 for 5 s each, a 5 s pause, then 5 and 6.
 	/// </summary>
-	public virtual IEnumerator Custscene ()
+	public virtual IEnumerator Cutscene ()
 	{
 		int i = 0;
 		while ( i < 5 )

@@ -10,11 +10,11 @@ public class MataNPCNaArea : MonoBehaviour
     public LevelManager levelManager;
     public String tagNPC;
 
-    public virtual IEnumerator NPCEntrouNaArea(Transform transform)
+    public virtual IEnumerator NPCEntrouNaArea(Transform npc)
     {
         // fimGame is sent after the wait even if the NPC has left the area.
         yield return new WaitForSeconds(SegundosAguardar);
-        transform.SendMessage("fimGame");
+        npc.SendMessage("fimGame");
     }
     public virtual void OnTriggerEnter(Collider other)
     {

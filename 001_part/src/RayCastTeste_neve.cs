@@ -29,7 +29,6 @@ public class RayCastTeste_neve : MonoBehaviour
         // Each scene start writes the mission flag as the string "false" into PlayerPrefs, which
         // persists between sessions.
         PlayerPrefs.SetString("missaoCumprida", "false");
-        GameObject gerenciadorObjetivo = GameObject.Find("Main Camera");
         lineTransform = transform.position;
         startTransform = transform.position;
     }

@@ -61,8 +61,7 @@ public class bala : MonoBehaviour {
 		{
 			// DontRequireReceiver lets roots without morreuInimigo take the hit without errors.
 			other.transform.root.SendMessage("morreuInimigo", SendMessageOptions.DontRequireReceiver);
-			GameObject cabecaSangue = (GameObject)Instantiate (sangue, 
-			                                                   posicaoColider.transform.position, posicaoColider.transform.rotation);
+			Instantiate (sangue, posicaoColider.transform.position, posicaoColider.transform.rotation);
 			acertou = true;
 			// Needs the bullet prefab to have at least four children; index 3 is hidden on a hit.
 			this.transform.GetChild(3).renderer.enabled = false;

@@ -48,7 +48,7 @@ public class bala_neve : MonoBehaviour
         {
             // The message goes to the root of the struck hierarchy and may have no receiver.
             other.transform.root.SendMessage("morreuInimigo", SendMessageOptions.DontRequireReceiver);
-            GameObject sangue1 = (GameObject) Instantiate(sangue, posicaoColider.transform.position, posicaoColider.transform.rotation);
+            Instantiate(sangue, posicaoColider.transform.position, posicaoColider.transform.rotation);
             acertou = true;
             // After a head hit the bullet stays 3 seconds, stopped and with its fourth child
             // hidden, so somAtingiu plays out on its AudioSource.

@@ -43,10 +43,10 @@ public class danoBoss : MonoBehaviour {
 		GameObject menuComplete = GameObject.Find("Main Camera");
 		menuComplete.GetComponent<gerenciadorObjetivos>().inimigosMortos();
 		if(menuComplete.GetComponent<gerenciadorObjetivos>().getInimigoMorto()==true){
-			GameObject inimigoMortoInstanciado = (GameObject) Instantiate(inimigoMorto, transform.position, transform.rotation);
+			Instantiate(inimigoMorto, transform.position, transform.rotation);
 		}
 		else if (menuComplete.GetComponent<gerenciadorObjetivos>().getInimigoMorto()==false){
-			GameObject inimigoMortoInstanciado = (GameObject) Instantiate(inimigoMortoSemAni, transform.position, transform.rotation);
+			Instantiate(inimigoMortoSemAni, transform.position, transform.rotation);
 		}
 		Destroy(transform.root.gameObject);
 	}

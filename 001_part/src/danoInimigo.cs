@@ -46,7 +46,7 @@ public class danoInimigo : MonoBehaviour {
 	public virtual void morreuInimigo() {
 		gerenciadorObjetivo.GetComponent<gerenciadorObjetivos>().inimigosMortos();
 		if(gerenciadorObjetivo.GetComponent<gerenciadorObjetivos>().getInimigoMorto()==true){
-			GameObject inimigoMortoInstanciado = (GameObject) Instantiate(inimigoMorto, transform.position, transform.rotation);
+			Instantiate(inimigoMorto, transform.position, transform.rotation);
 		}
 		else if (gerenciadorObjetivo.GetComponent<gerenciadorObjetivos>().getInimigoMorto()==false){
 			// The key defaults to "normal" when absent; any other value uses the explosion body.
@@ -54,7 +54,7 @@ public class danoInimigo : MonoBehaviour {
 			GameObject corpoCurrent = null;
 			if (killType == "normal") corpoCurrent = inimigoMortoSemAni;
 			else corpoCurrent = explosaoCorpo;
-			GameObject inimigoMortoInstanciado = (GameObject) Instantiate(corpoCurrent, transform.position, transform.rotation);
+			Instantiate(corpoCurrent, transform.position, transform.rotation);
 		}
 		Destroy(transform.root.gameObject);
 	}

@@ -20,10 +20,8 @@ public class gerenciadorComandosBotoes : MonoBehaviour {
 	/// </summary>
 	void Start() {
 		terrainObj = GameObject.Find("Terrain");
-		float alturaTerreno = terrainObj.transform.position.y;
-		float novaAltura = alturaTerreno + 0.21f;
 		Vector3 posicaoTerreno = terrainObj.transform.position;
-		posicaoTerreno.y = novaAltura;
+		posicaoTerreno.y += 0.21f;
 		terrainObj.transform.position = posicaoTerreno;
 	}
 
@@ -32,9 +30,8 @@ public class gerenciadorComandosBotoes : MonoBehaviour {
 	/// the menu is shown.
 	/// </summary>
 	public virtual void pause() {
-		bool pausado = true;
 		isPaused = !isPaused;
-		if(isPaused == pausado){
+		if(isPaused){
 			Time.timeScale = 0;
 			audio.PlayOneShot(select);
 			menuPause.gameObject.SetActive(true);

@@ -76,6 +76,6 @@ public class gerenciadorObjetivos : MonoBehaviour
 	}
 
 	public virtual bool  getInimigoMorto (){
-		return (numeroInimigos == inimigosTotais ? true : false);
+		return numeroInimigos == inimigosTotais;
 	}
 }

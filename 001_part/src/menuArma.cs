@@ -71,17 +71,17 @@ public class menuArma : MonoBehaviour
 	/// </summary>
 	public virtual void  controleAbrirMasterPack (){
 		if(PlayerPrefs.GetInt("masterpack.naooferecer") == 0){
-			int a =  PlayerPrefs.GetInt("masterpack.contador");
-			print("contadorrrrrrrrrr" + a);
-			if(a == -1){
+			int contador = PlayerPrefs.GetInt("masterpack.contador");
+			print("contadorrrrrrrrrr" + contador);
+			if(contador == -1){
 				return;
 			}
-			if(a == 5){
+			if(contador == 5){
 				abrirPacoteMaster();
 				PlayerPrefs.SetInt("masterpack.contador", 1);
 			}
 			else{
-				PlayerPrefs.SetInt("masterpack.contador",  a + 1);
+				PlayerPrefs.SetInt("masterpack.contador", contador + 1);
 			}
 		}
 	}

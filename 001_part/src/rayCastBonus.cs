@@ -29,7 +29,6 @@ public class rayCastBonus : MonoBehaviour
 		// Resets the mission flag on every scene start, so the countdown timers, which fail the
 		// mission only while it reads "false", stay armed.
 		PlayerPrefs.SetString ("missaoCumprida", "false");
-		GameObject gerenciadorObjetivo = GameObject.Find("Main Camera");
 		lineTransform = this.transform.position;
 		startTransform = transform.position;
 	}

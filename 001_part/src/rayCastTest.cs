@@ -26,7 +26,6 @@ public class rayCastTest : MonoBehaviour
 		// Resets the shared mission flag; the timers can fail the mission only while it reads
 		// "false".
 		PlayerPrefs.SetString ("missaoCumprida", "false");
-		GameObject gerenciadorObjetivo = GameObject.Find("Main Camera");
 		lineTransform = this.transform.position;
 		startTransform = transform.position;
 	}

@@ -21,7 +21,6 @@ public class rayCastTest2 : MonoBehaviour
 		// Clears the mission flag at scene start so the countdown timers can still fail the
 		// mission.
 		PlayerPrefs.SetString ("missaoCumprida", "false");
-		GameObject gerenciadorObjetivo = GameObject.Find("Main Camera");
 		lineTransform = this.transform.position;
 		startTransform = transform.position;
 	}

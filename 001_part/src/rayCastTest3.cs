@@ -28,8 +28,6 @@ public class rayCastTest3 : MonoBehaviour
 	
 	void Start()
 	{
-		GameObject gerenciadorObjetivo = GameObject.Find("Main Camera");
-
 		lineTransform = this.transform.position;
 		startTransform = transform.position;
 		// Clears the mission flag; the countdown timers check it before failing the mission.

@@ -23,7 +23,6 @@ public class rayCastTest_antigo : MonoBehaviour
 	{
 		// Clears the mission flag so the countdown timers stay able to fail the mission.
 		PlayerPrefs.SetString ("missaoCumprida", "false");
-		GameObject gerenciadorObjetivo = GameObject.Find("Main Camera");
 		lineTransform = this.transform.position;
 		startTransform = transform.position;
 	}
