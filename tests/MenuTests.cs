@@ -63,7 +63,7 @@ public class MenuTests : Scene
 		menu.freeCoins();
 		Assert.Equal(1, video.videosShown);
 		Assert.True(On(menu.freeCoinsFeedback));
-		Assert.Equal(100, store.GetTotalCois());
+		Assert.Equal(100, store.GetTotalCoins());
 		menu.fecharFreeCoins();
 		Assert.False(On(menu.freeCoinsFeedback));
 	}
@@ -80,9 +80,9 @@ public class MenuTests : Scene
 		Run(Host.FrameTime);
 		menu.freeCoins();
 		Assert.True(On(menu.feedBackSemVideo));
-		Assert.Equal(0, store.GetTotalCois());
+		Assert.Equal(0, store.GetTotalCoins());
 		menu.freeCoins();
-		Assert.Equal(50, store.GetTotalCois());
+		Assert.Equal(50, store.GetTotalCoins());
 		Assert.Contains(menu.audioCoins, Played(menu));
 		Assert.True(video.videoReady);
 		menu.freeCoinsFechar();
@@ -222,7 +222,7 @@ public class MenuTests : Scene
 		Assert.Equal("200 Coins", store.textoPrecoCapacidadeTiro.text);
 		store.GiveCoins(250);
 		menu.aumentarCapacidadeTiro();
-		Assert.Equal(50, store.GetTotalCois());
+		Assert.Equal(50, store.GetTotalCoins());
 		Assert.Equal(2, store.GetCurrentLevelMagazineSize());
 		Assert.Equal(2, menu.barrasCapacidadeTiroUpgradeUI.Count(On));
 		Assert.Equal("400 Coins", store.textoPrecoCapacidadeTiro.text);
@@ -241,7 +241,7 @@ public class MenuTests : Scene
 		store.GiveCoins(32600);
 		for (int i = 0; i < 9; i++) menu.aumentarZoom();
 		Assert.Equal(10, store.GetCurrentLevelZoom());
-		Assert.Equal(0, store.GetTotalCois());
+		Assert.Equal(0, store.GetTotalCoins());
 		Assert.False(On(menu.painelUpgradeZoom));
 		Assert.Equal(10, menu.barrasZoomGeral.Count(On));
 	}

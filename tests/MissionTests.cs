@@ -356,7 +356,7 @@ public class MissionTests : Scene
 		Text money = manager.recompensaMenu.transform.FindChild("titulo").GetChild(4).GetComponent<Text>();
 		Assert.Equal("300", money.text);
 		Assert.Equal(5, PlayerPrefs.GetInt("missaoAtual"));
-		Assert.Equal(300, GameObject.Find("StoreManager").GetComponent<StoreManager>().GetTotalCois());
+		Assert.Equal(300, GameObject.Find("StoreManager").GetComponent<StoreManager>().GetTotalCoins());
 		Run(0.55f);
 		Assert.Equal("False", PlayerPrefs.GetString("zoom"));
 		Assert.False(On(manager.jogador));
@@ -377,7 +377,7 @@ public class MissionTests : Scene
 		PlayerPrefs.SetInt("missaoAtual", 3);
 		manager.inimigosMortos();
 		Assert.Equal("0", manager.recompensaMenu.transform.FindChild("titulo").GetChild(4).GetComponent<Text>().text);
-		Assert.Equal(0, GameObject.Find("StoreManager").GetComponent<StoreManager>().GetTotalCois());
+		Assert.Equal(0, GameObject.Find("StoreManager").GetComponent<StoreManager>().GetTotalCoins());
 	}
 
 	static LevelManager Level()

@@ -31,7 +31,7 @@ public class StoreTests : Scene
 		store.gerenciadorMenu = bar.gameObject;
 		Run(Host.FrameTime);
 		store.GiveCoins(70);
-		Assert.Equal(70, store.GetTotalCois());
+		Assert.Equal(70, store.GetTotalCoins());
 		Assert.Equal("70", bar.contagemMoedas.text);
 		store.GiveEnergy(2);
 		store.RemoveEnergy(1);
@@ -75,7 +75,7 @@ public class StoreTests : Scene
 		store.BuyCoinPack10000();
 		store.BuyMasterPack();
 		Assert.True(On(store.feedbackCompraNaoConcluida));
-		Assert.Equal(0, store.GetTotalCois());
+		Assert.Equal(0, store.GetTotalCoins());
 		Assert.Equal(0, PlayerPrefs.GetInt("masterpack.naooferecer"));
 		store.FecharFeedBackCompraCancelada();
 		Assert.False(On(store.feedbackCompraNaoConcluida));
@@ -91,9 +91,9 @@ public class StoreTests : Scene
 		Run(Host.FrameTime);
 		MarketBilling.paid = true;
 		store.BuyCoinPack40000();
-		Assert.Equal(40000, store.GetTotalCois());
+		Assert.Equal(40000, store.GetTotalCoins());
 		store.BuyMasterPack();
-		Assert.Equal(140000, store.GetTotalCois());
+		Assert.Equal(140000, store.GetTotalCoins());
 		Assert.Equal(10, store.GetCurrentEnergy());
 		Assert.Equal(1, StoreInventory.GetItemBalance(SniperStoreAssets.INFINITE_ENERGY_ITEM_ID));
 		Assert.Equal(1, PlayerPrefs.GetInt("ads"));
@@ -114,7 +114,7 @@ public class StoreTests : Scene
 		StoreManager store = GameObject.Find("/IAP/SniperHero/StoreManager").GetComponent<StoreManager>();
 		MarketBilling.paid = true;
 		store.BuyMasterPack();
-		Assert.Equal(100000, store.GetTotalCois());
+		Assert.Equal(100000, store.GetTotalCoins());
 		Assert.Empty(Host.Errors);
 	}
 

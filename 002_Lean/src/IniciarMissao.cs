@@ -22,7 +22,6 @@ public class IniciarMissao : MonoBehaviour {
 	public void Iniciar()
 	{
 		PlayerPrefs.SetString ("mensagemIntro", "false");
-		// Started by name so it can be stopped with StopCoroutine("MudarEstados").
 		audio.PlayOneShot(reload);
 
 		missao.gameObject.SetActive(false);
@@ -31,6 +30,7 @@ public class IniciarMissao : MonoBehaviour {
 		botaoOK.gameObject.SetActive(false);
 		botaoZoom.gameObject.SetActive(true);
 		cameraTelaInicial.SetActive (false);
+		// Started by name so it can be stopped with StopCoroutine("MudarEstados").
 		StartCoroutine ("MudarEstados");
 	}
 

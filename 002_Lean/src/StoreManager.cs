@@ -180,7 +180,7 @@ public class StoreManager : MonoBehaviour {
         UpdateMoney();
 	}
 
-    private void insufficientFounds() {
+    private void insufficientFunds() {
         gerenciadorMenu.SendMessage("fundosInsuficientesAbrir", SendMessageOptions.DontRequireReceiver);
     }
 
@@ -232,13 +232,13 @@ public class StoreManager : MonoBehaviour {
         sender.SendMessage ("CallRecomecar", restartNormal, SendMessageOptions.DontRequireReceiver);  
     }
 
-    public int GetTotalCois() {
+    public int GetTotalCoins() {
         return StoreInventory.GetItemBalance(SniperStoreAssets.COIN_CURRENCY_ITEM_ID);
     }
     public void UpdateMoney()
     {
         if (gerenciadorMenu != null)
-            gerenciadorMenu.SendMessage("updateContagemMoedas", GetTotalCois().ToString(), SendMessageOptions.DontRequireReceiver);
+            gerenciadorMenu.SendMessage("updateContagemMoedas", GetTotalCoins().ToString(), SendMessageOptions.DontRequireReceiver);
     }
     public int GetExplosiveBulletsCount() {
         return StoreInventory.GetItemBalance(SniperStoreAssets.EXPLOSIVE_BULLET_ITEM_ID);
@@ -248,7 +248,7 @@ public class StoreManager : MonoBehaviour {
     /// </summary>
     public void CallUpdateMoney() {
         try {
-            gerenciadorMenu.SendMessage("updateContagemMoedas", GetTotalCois().ToString(), SendMessageOptions.DontRequireReceiver);
+            gerenciadorMenu.SendMessage("updateContagemMoedas", GetTotalCoins().ToString(), SendMessageOptions.DontRequireReceiver);
         } catch (Exception error) {}
     }
     /// <summary>
@@ -286,8 +286,8 @@ public class StoreManager : MonoBehaviour {
             StoreInventory.TakeItem(SniperStoreAssets.EXPLOSIVE_BULLET_ITEM_ID, amount);
         } catch (Exception error) {}
     }
-    public void GiveExplosiveBullet(int ammoutGiven) {
-        StoreInventory.GiveItem (SniperStoreAssets.EXPLOSIVE_BULLET_ITEM_ID, ammoutGiven);
+    public void GiveExplosiveBullet(int amountGiven) {
+        StoreInventory.GiveItem (SniperStoreAssets.EXPLOSIVE_BULLET_ITEM_ID, amountGiven);
     }
     public int GetCurrentEnergy() {
         return StoreInventory.GetItemBalance(SniperStoreAssets.ENERGY_ITEM_ID);
@@ -529,9 +529,7 @@ public class StoreManager : MonoBehaviour {
     public string GetLocalizedPrice (string item_id) {
         PurchasableVirtualItem pvi = StoreInfo.GetPurchasableItemWithProductId(item_id);
         PurchaseWithMarket market = (PurchaseWithMarket) pvi.PurchaseType;
-        MarketItem mItem = market.MarketItem;
-        string mPriceAndCur = mItem.MarketPriceAndCurrency;
-        return mPriceAndCur;
+        return market.MarketItem.MarketPriceAndCurrency;
     }
 
 	/// <summary>
@@ -541,21 +539,21 @@ public class StoreManager : MonoBehaviour {
         try {
             StoreInventory.BuyItem(GetNextUpgradeMagazineSize());
         } catch (InsufficientFundsException e) {
-            insufficientFounds ();
+            insufficientFunds ();
         }
     }
 	public void BuyUpgradeZoom(){
         try {
             StoreInventory.BuyItem(GetNextUpgradeZoom());
         } catch (InsufficientFundsException e) {
-            insufficientFounds ();
+            insufficientFunds ();
         }
      }
 	public void BuyUpgradeDamage(){
         try {
             StoreInventory.BuyItem(GetNextUpgradeDamage());
         } catch (InsufficientFundsException e) {
-            insufficientFounds ();
+            insufficientFunds ();
         }
      }
 	/// <summary>
