@@ -30,8 +30,8 @@ public class bossHelicoptero : MonoBehaviour {
 			yield return new WaitForSeconds(7.5f);
 			bomba.gameObject.SetActive(true);
 			yield return new WaitForSeconds(6);
-			GameObject menuComplete = GameObject.Find("Main Camera");
-			StartCoroutine(menuComplete.GetComponent<gerenciadorObjetivos>().chamarMenuRecompensa());
+			GameObject gerenciadorObjetivo = GameObject.Find("Main Camera");
+			StartCoroutine(gerenciadorObjetivo.GetComponent<gerenciadorObjetivos>().chamarMenuRecompensa());
 		}
 		
 	}

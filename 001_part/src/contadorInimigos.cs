@@ -76,32 +76,32 @@ public class contadorInimigos : MonoBehaviour
 	/// Splits the count into tens and units. For example, 27 turns on d2 and units 7. Only 0–39 is
 	/// handled here, and d4 is never turned on by this code.
 	/// </summary>
-	public virtual void dezenas(int dezena) {
-		if(dezena>=0 && dezena<=9){
+	public virtual void dezenas(int qtdInimigos) {
+		if(qtdInimigos>=0 && qtdInimigos<=9){
 			zerarDezena();
 			d0.gameObject.SetActive(true);
-			unidade = dezena;
+			unidade = qtdInimigos;
 			unidades(unidade);
 		}
 		
-		if(dezena>=10 && dezena<=19){
+		if(qtdInimigos>=10 && qtdInimigos<=19){
 			zerarDezena();
 			d1.gameObject.SetActive(true);
-			unidade = dezena-10;
+			unidade = qtdInimigos-10;
 			unidades(unidade);
 		}
 		
-		if(dezena>=20 && dezena<=29){
+		if(qtdInimigos>=20 && qtdInimigos<=29){
 			zerarDezena();
 			d2.gameObject.SetActive(true);
-			unidade = dezena-20;
+			unidade = qtdInimigos-20;
 			unidades(unidade);
 		}
 		
-		if(dezena>=30 && dezena<=39){
+		if(qtdInimigos>=30 && qtdInimigos<=39){
 			zerarDezena();
 			d3.gameObject.SetActive(true);
-			unidade = dezena-30;
+			unidade = qtdInimigos-30;
 			unidades(unidade);
 		}
 	}

@@ -32,20 +32,20 @@ public class danoBoss : MonoBehaviour {
 		}
 	}
 	public virtual void dano() {
-		GameObject menuComplete = GameObject.Find("Main Camera");
-		menuComplete.GetComponent<gerenciadorObjetivos>().inimigosMortos();
+		GameObject gerenciadorObjetivo = GameObject.Find("Main Camera");
+		gerenciadorObjetivo.GetComponent<gerenciadorObjetivos>().inimigosMortos();
 	}
 	/// <summary>
 	/// Counts the kill, spawns an animated or static body depending on the objective manager, then
 	/// destroys the whole root.
 	/// </summary>
 	public virtual void morreuInimigo() {
-		GameObject menuComplete = GameObject.Find("Main Camera");
-		menuComplete.GetComponent<gerenciadorObjetivos>().inimigosMortos();
-		if(menuComplete.GetComponent<gerenciadorObjetivos>().getInimigoMorto()==true){
+		GameObject gerenciadorObjetivo = GameObject.Find("Main Camera");
+		gerenciadorObjetivo.GetComponent<gerenciadorObjetivos>().inimigosMortos();
+		if(gerenciadorObjetivo.GetComponent<gerenciadorObjetivos>().getInimigoMorto()==true){
 			Instantiate(inimigoMorto, transform.position, transform.rotation);
 		}
-		else if (menuComplete.GetComponent<gerenciadorObjetivos>().getInimigoMorto()==false){
+		else if (gerenciadorObjetivo.GetComponent<gerenciadorObjetivos>().getInimigoMorto()==false){
 			Instantiate(inimigoMortoSemAni, transform.position, transform.rotation);
 		}
 		Destroy(transform.root.gameObject);
